@@ -253,12 +253,13 @@ namespace UnityEngine
 			var button = GameObject.Find(name)?.GetComponent<UI.Button>();
 			if (button == null) return false;
 			EventSystems.EventSystem.pointerOverUI = Input.released = true;
-			button.onClick();
-			Frame();
+			Frame(button.onClick);
 			return true;
 		}
 
-		public static void Frame()
+		// Start, physics, coroutines, the frame's click, Update, due invokes, then destroys and
+		// a scene load.
+		public static void Frame(Action click = null)
 		{
 			foreach (var b in Object.FindObjectsOfType<MonoBehaviour>().Where(b => !b.started))
 			{
@@ -272,6 +273,7 @@ namespace UnityEngine
 			foreach (var (owner, routine) in resumed)
 				if (Alive(owner) && routine.MoveNext()) routines.Add((owner, routine));
 			now += dt;
+			click?.Invoke();
 			foreach (var b in Object.FindObjectsOfType<MonoBehaviour>()) Send(b, "Update");
 			foreach (var call in calls.ToArray())
 				while (call.due <= now && calls.Contains(call))
