@@ -50,6 +50,7 @@ public class coindeposit : MonoBehaviour
 				mouseposX = hit.point.x;
 				HITNAME = hit.collider.name;
 			}	
+			else HITNAME = "";
 			// Only taps on the object named HITBOX move the drop point.
 			if(HITNAME == "HITBOX")
 			{
