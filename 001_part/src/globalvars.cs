@@ -85,10 +85,9 @@ public class globalvars : MonoBehaviour
 
 	public virtual void CLICKMOREGAMES ()
 	{
-		// googletrue is always true, so this tests GOOGLE alone: true opens the Google Play page
-		// and false the Amazon one. Every link method below follows this rule.
-		bool googletrue=true;
-		if(GOOGLE == googletrue) UnityEngine.Application.OpenURL("https://play.google.com/store/apps/developer?id=Example+Studio&hl=en_GB");
+		// GOOGLE true opens the Google Play page and false the Amazon one. Every link method below
+		// follows this rule.
+		if(GOOGLE) UnityEngine.Application.OpenURL("https://play.google.com/store/apps/developer?id=Example+Studio&hl=en_GB");
 		else UnityEngine.Application.OpenURL("http://www.amazon.co.uk/s?ie=UTF8&field-keywords=Example%20Studio&index=mobile-apps&search-type=ss");
 	}		
 
@@ -99,64 +98,55 @@ public class globalvars : MonoBehaviour
 
 	public virtual void CLICKRATE ()
 	{
-		bool googletrue=true;
-		if(GOOGLE == googletrue) UnityEngine.Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.cashcadefree&hl=en_GB");
+		if(GOOGLE) UnityEngine.Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.cashcadefree&hl=en_GB");
 		else UnityEngine.Application.OpenURL("http://www.amazon.co.uk/s?ie=UTF8&field-keywords=Example%20Studio&index=mobile-apps&search-type=ss");
 	}
 
 	public virtual void CLICKKE1 ()
 	{
-		bool googletrue=true;
-		if(GOOGLE == googletrue) UnityEngine.Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.killerescape");
+		if(GOOGLE) UnityEngine.Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.killerescape");
 		else UnityEngine.Application.OpenURL("http://www.amazon.co.uk/Example-Studio-Killer-Escape/dp/ASIN_PLACEHOLDER");
 	}
 
 	public virtual void CLICKKE2 ()
 	{
-		bool googletrue=true;
-		if(GOOGLE == googletrue) UnityEngine.Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.killerescape2&hl=en_GB");
+		if(GOOGLE) UnityEngine.Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.killerescape2&hl=en_GB");
 		else UnityEngine.Application.OpenURL("http://www.amazon.co.uk/Example-Studio-Killer-Escape-2/dp/ASIN_PLACEHOLDER");
 	}
 
 	public virtual void CLICKKE3 ()
 	{
-		bool googletrue=true;
-		if(GOOGLE == googletrue) UnityEngine.Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.killerescape3&hl=en_GB");
+		if(GOOGLE) UnityEngine.Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.killerescape3&hl=en_GB");
 		else UnityEngine.Application.OpenURL("http://www.amazon.co.uk/Example-Studio-Killer-Escape-3/dp/ASIN_PLACEHOLDER");
 	}
 
 	public virtual void CLICKURBEX ()
 	{
-		bool googletrue=true;
-		if(GOOGLE == googletrue) UnityEngine.Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.urbex&hl=en_GB");
+		if(GOOGLE) UnityEngine.Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.urbex&hl=en_GB");
 		else UnityEngine.Application.OpenURL("http://www.amazon.co.uk/Example-Studio-Urbex/dp/ASIN_PLACEHOLDER");
 	}
 	
 	public virtual void CLICKGHOSTSCAPE3D ()
 	{
-		bool googletrue=true;
-		if(GOOGLE == googletrue) UnityEngine.Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.Ghostscape3D&hl=en_GB");
+		if(GOOGLE) UnityEngine.Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.Ghostscape3D&hl=en_GB");
 		else UnityEngine.Application.OpenURL("http://www.amazon.co.uk/Example-Studio-Ghostscape-3D/dp/ASIN_PLACEHOLDER");
 	}
 
 	public virtual void CLICKESCAPEETERNITY ()
 	{
-		bool googletrue=true;
-		if(GOOGLE == googletrue) UnityEngine.Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.EscapeEternity&hl=en_GB");
+		if(GOOGLE) UnityEngine.Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.EscapeEternity&hl=en_GB");
 		else UnityEngine.Application.OpenURL("http://www.amazon.co.uk/Example-Studio-Escape-Eternity/dp/ASIN_PLACEHOLDER");
 	}
 
 	public virtual void CLICKOUTDOORSHOOTINGRACTICE ()
 	{
-		bool googletrue=true;
-		if(GOOGLE == googletrue) UnityEngine.Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.outdoorshootingpractice&hl=en_GB");
+		if(GOOGLE) UnityEngine.Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.outdoorshootingpractice&hl=en_GB");
 		else UnityEngine.Application.OpenURL("http://www.amazon.co.uk/Example-Studio-Outdoor-Shooting-Practice/dp/ASIN_PLACEHOLDER");
 	}
 	
 	public virtual void CLICKZOMBIESPONG ()
 	{
-		bool googletrue=true;
-		if(GOOGLE == googletrue) UnityEngine.Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.ZombiesPong&hl=en_GB");
+		if(GOOGLE) UnityEngine.Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.ZombiesPong&hl=en_GB");
 		else UnityEngine.Application.OpenURL("http://www.amazon.co.uk/Example-Studio-Zombies-Pong/dp/ASIN_PLACEHOLDER");
 	}	
 
