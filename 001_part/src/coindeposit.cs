@@ -55,8 +55,7 @@ public class coindeposit : MonoBehaviour
 			if(HITNAME == "HITBOX")
 			{
 				Vector3 newPosition = yourObject.position; 
-				float cleverNewPosition = mouseposX;
-				newPosition.x = cleverNewPosition;
+				newPosition.x = mouseposX;
 				yourObject.position = newPosition;
 				// This is read after the move so the spawn position reflects this tap.
 				coinPOS = UnityEngine.GameObject.Find("COIN4DEPOSIT").transform.position;					

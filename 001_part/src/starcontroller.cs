@@ -29,7 +29,6 @@ public class starcontroller : MonoBehaviour
 	
 	public virtual void MAINLOOP ()
 	{
-		bool statrue=true;
 		// Range(1,1000) gives 1 to 999, so each 0.02 s tick releases the star with a 1 in 999
 		// chance.
 		randomCHANCE=UnityEngine.Random.Range(1,randomMAX);
@@ -38,7 +37,7 @@ public class starcontroller : MonoBehaviour
 			STARACTIVE=true;
 			GetComponent<Rigidbody>().useGravity = true;
 		}
-		if(gameObject.transform.position.y < -2 && STARACTIVE == statrue) 
+		if(gameObject.transform.position.y < -2 && STARACTIVE) 
 		{
 			AUDIO.PLAY100();
 			global.totalstars++;
