@@ -46,6 +46,6 @@ public class FPScounter : MonoBehaviour
 	
 	public virtual void Main () 	
 	{
-		thisTEXT = this.gameObject.GetComponent(typeof(UnityEngine.UI.Text)) as UnityEngine.UI.Text;
+		thisTEXT = this.gameObject.GetComponent<UnityEngine.UI.Text>();
 	}
 }

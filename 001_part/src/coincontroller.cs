@@ -47,7 +47,7 @@ public class coincontroller : MonoBehaviour
 	
 	public virtual void Main () 	
 	{
-		global = UnityEngine.GameObject.Find("Main Camera").GetComponent(typeof(globalvars)) as globalvars;
-		AUDIO = UnityEngine.GameObject.Find("Main Camera").GetComponent(typeof(audiomanager)) as audiomanager;
+		global = UnityEngine.GameObject.Find("Main Camera").GetComponent<globalvars>();
+		AUDIO = UnityEngine.GameObject.Find("Main Camera").GetComponent<audiomanager>();
 	}
 }

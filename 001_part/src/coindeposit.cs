@@ -88,9 +88,9 @@ public class coindeposit : MonoBehaviour
 	
 	public virtual void Main () 	
 	{
-		global = UnityEngine.GameObject.Find("Main Camera").GetComponent(typeof(globalvars)) as globalvars;
-		AUDIO = UnityEngine.GameObject.Find("Main Camera").GetComponent(typeof(audiomanager)) as audiomanager;	
-		coinsTEXT = UnityEngine.GameObject.Find("COINSTEXT").GetComponent(typeof(UnityEngine.UI.Text)) as UnityEngine.UI.Text;
+		global = UnityEngine.GameObject.Find("Main Camera").GetComponent<globalvars>();
+		AUDIO = UnityEngine.GameObject.Find("Main Camera").GetComponent<audiomanager>();	
+		coinsTEXT = UnityEngine.GameObject.Find("COINSTEXT").GetComponent<UnityEngine.UI.Text>();
 		candeposit = true;
 		dropspeed = 0.2f;
 		coinattop = UnityEngine.GameObject.Find("COIN4DEPOSIT").GetComponent<Renderer>();	

@@ -16,7 +16,7 @@ public class mainupdate : MonoBehaviour
 	
 	public virtual void Main () 	
 	{
-		global = GameObject.Find("Main Camera").GetComponent(typeof(globalvars)) as globalvars;
-		AUDIO = GameObject.Find("Main Camera").GetComponent(typeof(audiomanager)) as audiomanager;
+		global = GameObject.Find("Main Camera").GetComponent<globalvars>();
+		AUDIO = GameObject.Find("Main Camera").GetComponent<audiomanager>();
 	}
 }

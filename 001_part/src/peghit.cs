@@ -19,7 +19,7 @@ public class peghit : MonoBehaviour
 	
 	public virtual void Main () 	
 	{
-		global = GameObject.Find("Main Camera").GetComponent(typeof(globalvars)) as globalvars;
-		AUDIO = GameObject.Find("Main Camera").GetComponent(typeof(audiomanager)) as audiomanager;		
+		global = GameObject.Find("Main Camera").GetComponent<globalvars>();
+		AUDIO = GameObject.Find("Main Camera").GetComponent<audiomanager>();		
 	}
 }

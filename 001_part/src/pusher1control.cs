@@ -31,7 +31,7 @@ public class pusher1control : MonoBehaviour
 	
 	public virtual void Main () 	
 	{
-		AUDIO = GameObject.Find("Main Camera").GetComponent(typeof(audiomanager)) as audiomanager;
+		AUDIO = GameObject.Find("Main Camera").GetComponent<audiomanager>();
 		pusherdirection=0;
 	}
 }

@@ -17,8 +17,8 @@ public class pusherhit : MonoBehaviour
 	/// </summary>
 	public virtual void Main () 	
 	{
-		global = GameObject.Find("Main Camera").GetComponent(typeof(globalvars)) as globalvars;
-		AUDIO = GameObject.Find("Main Camera").GetComponent(typeof(audiomanager)) as audiomanager;
+		global = GameObject.Find("Main Camera").GetComponent<globalvars>();
+		AUDIO = GameObject.Find("Main Camera").GetComponent<audiomanager>();
 		
 	}
 }

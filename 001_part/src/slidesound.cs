@@ -53,7 +53,7 @@ public class slidesound : MonoBehaviour
 	
 	public virtual void Main () 	
 	{
-		global = GameObject.Find("Main Camera").GetComponent(typeof(globalvars)) as globalvars;
-		AUDIO = GameObject.Find("Main Camera").GetComponent(typeof(audiomanager)) as audiomanager;
+		global = GameObject.Find("Main Camera").GetComponent<globalvars>();
+		AUDIO = GameObject.Find("Main Camera").GetComponent<audiomanager>();
 	}
 }

@@ -77,9 +77,9 @@ public class starcontroller : MonoBehaviour
 	
 	public virtual void Main () 	
 	{
-		global = GameObject.Find("Main Camera").GetComponent(typeof(globalvars)) as globalvars;
-		AUDIO = GameObject.Find("Main Camera").GetComponent(typeof(audiomanager)) as audiomanager;
+		global = GameObject.Find("Main Camera").GetComponent<globalvars>();
+		AUDIO = GameObject.Find("Main Camera").GetComponent<audiomanager>();
 		randomMAX=1000;
-		COINPARTICLES = GameObject.Find("coinparticles").GetComponent(typeof(UnityEngine.ParticleSystem)) as UnityEngine.ParticleSystem;
+		COINPARTICLES = GameObject.Find("coinparticles").GetComponent<UnityEngine.ParticleSystem>();
 	}
 }

@@ -81,7 +81,7 @@ public class updateTEXT : MonoBehaviour
 			pauseOPEN = 1;
 			pauseMENU.SetActive(true);
 			CHECKIFMUTED();
-			((Image)GameObject.Find("BUTTONPAUSE").GetComponent(typeof(Image))).sprite = playIMAGE;
+			GameObject.Find("BUTTONPAUSE").GetComponent<Image>().sprite = playIMAGE;
 			// A near-zero scale is used rather than 0, so scaled time still advances, only very
 			// slowly; restoring 1 on close resumes normal speed.
 			Time.timeScale = 0.0000001f;
@@ -90,7 +90,7 @@ public class updateTEXT : MonoBehaviour
 		{
 			pauseOPEN = 0;
 			pauseMENU.SetActive(false);
-			((Image)GameObject.Find("BUTTONPAUSE").GetComponent(typeof(Image))).sprite = pauseIMAGE;
+			GameObject.Find("BUTTONPAUSE").GetComponent<Image>().sprite = pauseIMAGE;
 			Time.timeScale = 1;
 			CHECKIFMUTED();
 		}
@@ -104,14 +104,14 @@ public class updateTEXT : MonoBehaviour
 			AUDIO.SFXCHANNEL.mute = true;
 			@global.muted = 1;
 			@global.saveMUTED(1);
-			((Image)GameObject.Find("MUTEBUTTON").GetComponent(typeof(Image))).sprite = muteonImage;
+			GameObject.Find("MUTEBUTTON").GetComponent<Image>().sprite = muteonImage;
 		}
 		else
 		{
 			AUDIO.SFXCHANNEL.mute = false;
 			@global.muted = 0;
 			@global.saveMUTED(0);
-			((Image)GameObject.Find("MUTEBUTTON").GetComponent(typeof(Image))).sprite = muteoffImage;
+			GameObject.Find("MUTEBUTTON").GetComponent<Image>().sprite = muteoffImage;
 		}
 	}
 	public virtual void CHECKIFMUTED()
@@ -121,28 +121,28 @@ public class updateTEXT : MonoBehaviour
 			AUDIO.SFXCHANNEL.mute = true;
 			// GameObject.Find returns null for inactive objects, so the button may be missing
 			// here; the mute state is still applied to the channel either way.
-			if ((UnityEngine.Object)GameObject.Find("MUTEBUTTON") != (UnityEngine.Object)null)
-				((Image)GameObject.Find("MUTEBUTTON").GetComponent(typeof(Image))).sprite = muteonImage;
+			if (GameObject.Find("MUTEBUTTON") != null)
+				GameObject.Find("MUTEBUTTON").GetComponent<Image>().sprite = muteonImage;
 		}
 		else
 		{
 			AUDIO.SFXCHANNEL.mute = false;
-			if ((UnityEngine.Object)GameObject.Find("MUTEBUTTON") != (UnityEngine.Object)null)
-				((Image)GameObject.Find("MUTEBUTTON").GetComponent(typeof(Image))).sprite = muteoffImage;
+			if (GameObject.Find("MUTEBUTTON") != null)
+				GameObject.Find("MUTEBUTTON").GetComponent<Image>().sprite = muteoffImage;
 		}
 	}
 	public virtual void Main()
 	{
-		@global = (globalvars)GameObject.Find("Main Camera").GetComponent(typeof(globalvars));
-		AUDIO = (audiomanager)GameObject.Find("Main Camera").GetComponent(typeof(audiomanager));
-		AUDIOSOURCE = (AudioSource)GameObject.Find("Main Camera").GetComponent(typeof(AudioSource));
-		AUDIOLISTENER = (AudioListener)GameObject.Find("Main Camera").GetComponent(typeof(AudioListener));
-		coinsTEXT = (Text)GameObject.Find("COINSTEXT").GetComponent(typeof(Text));
-		totalcoinswonTEXT = (Text)GameObject.Find("TOTALCOINSTEXT").GetComponent(typeof(Text));
-		totalcoinslostTEXT = (Text)GameObject.Find("TOTALCOINSLOSTTEXT").GetComponent(typeof(Text));
-		totalstarsTEXT = (Text)GameObject.Find("TOTALSTARSTEXT").GetComponent(typeof(Text));
-		highestcollectTEXT = (Text)GameObject.Find("HIGHESTCOLLECTTEXT").GetComponent(typeof(Text));
-		bankTEXT = (Text)GameObject.Find("BANKTEXT").GetComponent(typeof(Text));
+		@global = GameObject.Find("Main Camera").GetComponent<globalvars>();
+		AUDIO = GameObject.Find("Main Camera").GetComponent<audiomanager>();
+		AUDIOSOURCE = GameObject.Find("Main Camera").GetComponent<AudioSource>();
+		AUDIOLISTENER = GameObject.Find("Main Camera").GetComponent<AudioListener>();
+		coinsTEXT = GameObject.Find("COINSTEXT").GetComponent<Text>();
+		totalcoinswonTEXT = GameObject.Find("TOTALCOINSTEXT").GetComponent<Text>();
+		totalcoinslostTEXT = GameObject.Find("TOTALCOINSLOSTTEXT").GetComponent<Text>();
+		totalstarsTEXT = GameObject.Find("TOTALSTARSTEXT").GetComponent<Text>();
+		highestcollectTEXT = GameObject.Find("HIGHESTCOLLECTTEXT").GetComponent<Text>();
+		bankTEXT = GameObject.Find("BANKTEXT").GetComponent<Text>();
 		collectOBJECT = GameObject.Find("COLLECTBUTTON");
 		// Find cannot locate inactive objects, so each object is looked up before being hidden.
 		collectOBJECT.SetActive(false);
