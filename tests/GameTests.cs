@@ -10,11 +10,11 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Each test loads the start's scenes and drives them with the start's commands, from no stored values.
-public class JobTests
+public class GameTests
 {
 	readonly StringWriter output = new StringWriter();
 
-	public JobTests()
+	public GameTests()
 	{
 		Console.SetOut(output);
 		PlayerPrefs.DeleteAll();
